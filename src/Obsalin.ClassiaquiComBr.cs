@@ -14,7 +14,7 @@ namespace Obsalin
             DataList item = new DataList();
             try
             {
-                while (true)
+                while (!Session.IsStopScroll)
                 {
                     step = 2;
                     if (IsDevelopment)

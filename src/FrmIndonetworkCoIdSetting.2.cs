@@ -1,9 +1,0 @@
-using Sunny.UI;
-using System.Security.Cryptography;
-
-namespace Obsalin
-{
-    public partial class FrmIndonetworkCoIdSetting : UIEditForm
-    {
-    }
-}
