@@ -31,13 +31,13 @@ namespace Obsalin
             ReadOnly = true;
             AllowUserToAddRows = false;
             AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            ColumnAdded += (sender, e) => e.Column.HeaderText = Header(e.Column.DataPropertyName);
         }
 
         public void Reload()
         {
             DataSource = null;
             DataSource = Datas;
-            Translate();
         }
 
         public void Translate()
