@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
@@ -89,7 +90,7 @@ namespace Obsalin
 
         private async void GetDetail()
         {
-            var targets = Session.Targets.Where(t => !Session.ListIds.Contains(t.ExtId)).ToList();
+            var targets = Unvisited().ToList();
             Progres.Maximum = Session.Targets.Count;
             Progres.Value = Session.Targets.Count - targets.Count;
             for (int i = 0; i < targets.Count && Session.IsProcessing; i++)
@@ -119,8 +120,10 @@ namespace Obsalin
             Session.LastProcess = "";
             SetDetailWhenFinish();
             TimerSaveSetting_Tick();
-            BtnContinue.Visible = Session.Targets.Any(t => !Session.ListIds.Contains(t.ExtId));
+            BtnContinue.Visible = Unvisited().Any();
         }
+
+        private IEnumerable<LeadTarget> Unvisited() => Session.Targets.Where(t => !Session.ListIds.Contains(t.ExtId));
 
         // The text of the first element that the XPath stored under key finds on the page, else "".
         private async Task<string> ReadDetail(string key)
