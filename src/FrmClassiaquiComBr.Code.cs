@@ -565,7 +565,7 @@ namespace Obsalin
             timerSaveSetting.Enabled = false;
             timerSaveToDb.Enabled = false;
 
-            Session.LastUpdate = DateTime.Now;
+            Session.LastUpdate = DateTime.UtcNow;
             SaveSession(false);
 
             #endregion

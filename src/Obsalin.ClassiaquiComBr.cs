@@ -55,6 +55,7 @@ namespace Obsalin
                     {
                         AddLog(Module1.SERT("", 1956178189), Module1.SERT("嗗嗰嗸嗱", 159864222), true);
                         StopScrape();
+                        return;
                     }
 
                     step = 4;

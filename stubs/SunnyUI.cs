@@ -7,7 +7,7 @@ namespace Sunny.UI
 
     public class UIEditForm : UIForm
     {
-        protected Button btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
+        protected Button btnOK = new OkButton { Text = "OK", Dock = DockStyle.Right };
         protected Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
 
         public UIEditForm()
@@ -17,6 +17,21 @@ namespace Sunny.UI
             Controls.Add(bar);
             AcceptButton = btnOK;
             CancelButton = btnCancel;
+        }
+
+        // What OK closes with; a Click handler that sets None keeps the form open. Mono closes a dialog
+        // as soon as Form.DialogResult is set, so OK sets that only after its Click handlers.
+        public new DialogResult DialogResult { get; set; }
+
+        private class OkButton : Button
+        {
+            protected override void OnClick(System.EventArgs e)
+            {
+                var form = (UIEditForm)FindForm();
+                form.DialogResult = DialogResult.OK;
+                base.OnClick(e);
+                ((Form)form).DialogResult = form.DialogResult;
+            }
         }
     }
 

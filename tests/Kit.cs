@@ -62,7 +62,7 @@ public static class Kit
         var timer = new System.Windows.Forms.Timer { Interval = 50, Enabled = true };
         timer.Tick += (sender, e) =>
         {
-            var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(d => d.Visible);
+            var dialog = Application.OpenForms.OfType<T>().LastOrDefault(d => d.Visible);
             if (dialog == null) return;
             timer.Dispose();
             try { act(dialog); }

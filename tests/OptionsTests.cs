@@ -36,19 +36,25 @@ public class OptionsTests
     }
 
     [Fact]
-    public void AnEmptyIntervalIsReportedAndChangesNoInterval()
+    public void AnEmptyIntervalIsShownKeepsTheDialogOpenAndChangesNoSetting()
     {
         using (var form = Kit.Start())
         {
+            string shown = null;
+            var result = DialogResult.OK;
             Kit.OnDialog<FrmIndonetworkCoIdSetting>(d =>
             {
-                Box(d, "IntervalListMin").Text = "";
-                Box(d, "IntervalDetailMax").Text = "7";
+                Box(d, "Username").Text = "me";
+                Box(d, "IntervalListMin").Text = "3";
+                Box(d, "IntervalDetailMax").Text = "";
+                Kit.OnDialog<Form>(message => shown = message.Text);
                 Kit.Click(d, "btnOK");
+                result = d.DialogResult;
             });
             Kit.Click(form, "BtnOtherOptions");
             Assert.Contains("VCode3", Kit.Debugged.ToString());
-            Assert.Equal((0, 0), (form.Session.Cfg.IntervalListMin, form.Session.Cfg.IntervalDetailMax));
+            Assert.Equal(("Options", DialogResult.None), (shown, result));
+            Assert.Equal(("", 0), (form.Session.Cfg.Username, form.Session.Cfg.IntervalListMin));
         }
     }
 
