@@ -497,22 +497,22 @@ namespace Obsalin
         {
             #region Bagian Code Alwaysread
 
-            ((Control)BtnContinue).Visible = false;
+            BtnContinue.Visible = false;
             if (Session.LastProcess == Module1.SERT("迦逮道迍殪迋连歅殆歃歄歎歔殴殮歄", 657021024))
             {
-                ((Control)Category).Enabled = false;
-                ((Control)LimitResults).Enabled = false;
-                ((Control)SaveToList).Enabled = false;
-                ((Control)BtnOtherOptions).Enabled = false;
-                ((Control)BtnActions).Enabled = false;
+                Category.Enabled = false;
+                LimitResults.Enabled = false;
+                SaveToList.Enabled = false;
+                BtnOtherOptions.Enabled = false;
+                BtnActions.Enabled = false;
 
-                ((Control)Progres).Visible = true;
-                ((Control)BtnExportToExcel).Visible = false;
+                Progres.Visible = true;
+                BtnExportToExcel.Visible = false;
 
                 Session.IsProcessing = true;
                 Session.IsStopScroll = true;
-                ((Control)BtnProses).Text = BaseConfig<CT>.Current.Stop;
-                ((Control)BtnProses).Enabled = true;
+                BtnProses.Text = BaseConfig<CT>.Current.Stop;
+                BtnProses.Enabled = true;
                 timerSaveSetting.Enabled = true;
                 timerSaveToDb.Enabled = true;
                 GetDetail();
@@ -523,11 +523,9 @@ namespace Obsalin
         private void CreateBrowserAnCoreWebView2Obj()
         {
             #region Bagian CoreWebView2 initial
-            bool isEmpty = String.IsNullOrEmpty(Session.Cfg.FilterUrls);
-            String[] FilterList;
-            if (isEmpty == false)
+            if (!String.IsNullOrEmpty(Session.Cfg.FilterUrls))
             {
-                FilterList = Session.Cfg.FilterUrls.Split(Module1.SERT("橶", 619473418), StringSplitOptions.None);
+                String[] FilterList = Session.Cfg.FilterUrls.Split(Module1.SERT("橶", 619473418), StringSplitOptions.None);
                 Browser.InitFilterUrl(FilterList, CoreWebView2WebResourceContext.All);
             }
 
@@ -547,20 +545,20 @@ namespace Obsalin
             Session.IsStopScroll = true;
             Session.IsProcessing = false;
 
-            ((Control)Category).Enabled = true;
-            ((Control)LimitResults).Enabled = true;
-            ((Control)SaveToList).Enabled = true;
-            ((Control)BtnAddList).Enabled = true;
-            ((Control)BtnRefreshList).Enabled = true;
+            Category.Enabled = true;
+            LimitResults.Enabled = true;
+            SaveToList.Enabled = true;
+            BtnAddList.Enabled = true;
+            BtnRefreshList.Enabled = true;
 
-            ((Control)BtnOtherOptions).Enabled = true;
-            ((Control)BtnActions).Enabled = true;
+            BtnOtherOptions.Enabled = true;
+            BtnActions.Enabled = true;
 
-            ((Control)BtnProses).Text = BaseConfig<CT>.Current.Start;
-            ((Control)BtnProses).Enabled = true;
+            BtnProses.Text = BaseConfig<CT>.Current.Start;
+            BtnProses.Enabled = true;
 
-            ((Control)Progres).Visible = false;
-            ((Control)BtnExportToExcel).Visible = Result.Datas.Count > 0;
+            Progres.Visible = false;
+            BtnExportToExcel.Visible = Result.Datas.Count > 0;
 
             timerSaveSetting.Enabled = false;
             timerSaveToDb.Enabled = false;

@@ -10,109 +10,107 @@ namespace Obsalin
 		private string GetCategoryId(string Category)
 		{
 			string text = "";
-			string text2 = Category;
-			bool flag = text2 != null;
-			if (flag)
+			if (Category != null)
 			{
 				char c;
-				switch (text2.Length)
+				switch (Category.Length)
 				{
 				case 7:
-					c = text2[0];
+					c = Category[0];
 					if (c == 'A')
 					{
-						if (text2 == global::Module1.SERT("", 1347761694))
+						if (Category == global::Module1.SERT("", 1347761694))
 						{
 							text = global::Module1.SERT("", 985270972);
 						}
 					}
 					else if (c == 'E')
 					{
-						if (text2 == global::Module1.SERT("", 683250399))
+						if (Category == global::Module1.SERT("", 683250399))
 						{
 							text = global::Module1.SERT("ꜣꜳ꜠ꜲꜨꜭꝮꜤꜷꜤꜯꜵꜮꜲ", 872195905);
 						}
 					}
 					else if (c == 'I')
 					{
-						if (text2 == global::Module1.SERT("搗搳播搨搻搷搭", 329868382))
+						if (Category == global::Module1.SERT("搗搳播搨搻搷搭", 329868382))
 						{
 							text = global::Module1.SERT("", 2087091082);
 						}
 					}
 					break;
 				case 13:
-					c = text2[0];
+					c = Category[0];
 					if (c == 'M')
 					{
-						if (text2 == global::Module1.SERT("⼽⾃⼔⼑⽐⼕⽐⼒⼕⼜⼕⼊⼑", 1778462576))
+						if (Category == global::Module1.SERT("⼽⾃⼔⼑⽐⼕⽐⼒⼕⼜⼕⼊⼑", 1778462576))
 						{
 							text = global::Module1.SERT("", 1950709564);
 						}
 					}
 					else if (c == 'P')
 					{
-						if (text2 == global::Module1.SERT("", 832695740))
+						if (Category == global::Module1.SERT("", 832695740))
 						{
 							text = global::Module1.SERT("", 1238323711);
 						}
 					}
 					break;
 				case 16:
-					c = text2[0];
+					c = Category[0];
 					if (c == 'B')
 					{
-						if (text2 == global::Module1.SERT("", 1092619655))
+						if (Category == global::Module1.SERT("", 1092619655))
 						{
 							text = global::Module1.SERT("", 1446240996);
 						}
 					}
 					else if (c == 'M')
 					{
-						if (text2 == global::Module1.SERT("뀦낑뀘뀂뀈뀊끋뀎끋뀃뀄뀉뀉뀂뀎뀘", 1558622315))
+						if (Category == global::Module1.SERT("뀦낑뀘뀂뀈뀊끋뀎끋뀃뀄뀉뀉뀂뀎뀘", 1558622315))
 						{
 							text = global::Module1.SERT("", 1891166974);
 						}
 					}
 					break;
 				case 10:
-					if (text2 == global::Module1.SERT("", 1565833417))
+					if (Category == global::Module1.SERT("", 1565833417))
 					{
 						text = global::Module1.SERT("境囋圜夛嘂嚜囄", 1750493455);
 					}
 					break;
 				case 17:
-					if (text2 == global::Module1.SERT("凰凃克凅凓凊凉凕円凃円凄凇凔凅凉凕", 2082165158))
+					if (Category == global::Module1.SERT("凰凃克凅凓凊凉凕円凃円凄凇凔凅凉凕", 2082165158))
 					{
 						text = global::Module1.SERT("ᔒᔂᔑᔃᔙᔜᕟᔆᔕᔙᔓᔅᔜᔟᔃᕝᔕᕝᔒᔑᔂᔓᔟᔃ", 1817777520);
 					}
 					break;
 				case 23:
-					if (text2 == global::Module1.SERT("", 141977787))
+					if (Category == global::Module1.SERT("", 141977787))
 					{
 						text = global::Module1.SERT("๛๋๘๊๐๕ถ\u0E5C๕\u0E5Cํ๋๖๗๐๚๖๊ด\u0E5Cด๚\u0E5C๕์๕๘๋\u0E5C๊", 127733305);
 					}
 					break;
 				case 15:
-					if (text2 == global::Module1.SERT("", 2030828207))
+					if (Category == global::Module1.SERT("", 2030828207))
 					{
 						text = global::Module1.SERT("", 72257565);
 					}
 					break;
 				case 19:
-					if (text2 == global::Module1.SERT("", 289926003))
+					if (Category == global::Module1.SERT("", 289926003))
 					{
 						text = global::Module1.SERT("", 56325646);
 					}
 					break;
 				case 14:
-					if (text2 == global::Module1.SERT("屬届屟层對層屃屉峗属屙屟屄屌", 68312109))
+					if (Category == global::Module1.SERT("屬届屟层對層屃屉峗属屙屟屄屌", 68312109))
 					{
 						text = global::Module1.SERT("", 1735236326);
 					}
 					break;
 				case 8:
-					if (text2 == global::Module1.SERT("", 1639600218))
+					if (Category == global::Module1.SERT("", 1639600218))
 					{
 						text = global::Module1.SERT("", 789953646);
 					}
@@ -133,8 +131,7 @@ namespace Obsalin
 
 		public void AddLog(string Message, string Category = "Info", bool AddToDebug = true)
 		{
-			bool flag = this.Log != null;
-			if (flag)
+			if (this.Log != null)
 			{
 				this.Log.AddData(this.ToolName, Message, Category, AddToDebug, "");
 			}
@@ -168,8 +165,7 @@ namespace Obsalin
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && components != null;
-			if (flag)
+			if (disposing && components != null)
 			{
 				components.Dispose();
 			}

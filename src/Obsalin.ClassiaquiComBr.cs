@@ -61,7 +61,7 @@ namespace Obsalin
                     step = 4;
                     foreach (HtmlElement row in rows)
                     {
-                        if (!(Session.Targets.Count < Session.TargetLimit))
+                        if (Session.Targets.Count >= Session.TargetLimit)
                         {
                             continue;
                         }
@@ -111,7 +111,7 @@ namespace Obsalin
                     }
 
                     step = 11;
-                    if (!(Session.Targets.Count < Session.TargetLimit))
+                    if (Session.Targets.Count >= Session.TargetLimit)
                     {
                         return;
                     }
