@@ -22,8 +22,6 @@ namespace Obsalin
 
     public static class Extensions
     {
-        public static bool IsNullOrEmpty(string text) => string.IsNullOrEmpty(text);
-
         public static string[] Split(this string text, string separator, StringSplitOptions options) => text.Split(new[] { separator }, options);
 
         // key names the RSA key pair kept for this user; "" is the program's own.
@@ -38,11 +36,6 @@ namespace Obsalin
         }
 
         private static RSACryptoServiceProvider Rsa(string key) => new RSACryptoServiceProvider(new CspParameters { KeyContainerName = "Obsalin" + key });
-    }
-
-    public static class CollectionsEx
-    {
-        public static T Last<T>(T[] items) => items[items.Length - 1];
     }
 
     public class RandomGenerator

@@ -26,25 +26,25 @@ namespace Obsalin
                     }
 
                     string listXPath = App.ProsesCode(ToolId, Module1.SERT("⯶⯔⯅⯽⯘⯂⯅⯮⯽⯘⯂⯅⯸⯅⯔⯜", 340732849));
-                    if (Extensions.IsNullOrEmpty(listXPath))
+                    if (string.IsNullOrEmpty(listXPath))
                     {
                         listXPath = Module1.SERT("", 1697117720);
                     }
 
                     string linkXPath = App.ProsesCode(ToolId, Module1.SERT("ނޠޱމެ\u07B6ޱޚދޤިޤސ\u07B7ީ", 153290693));
-                    if (Extensions.IsNullOrEmpty(linkXPath))
+                    if (string.IsNullOrEmpty(linkXPath))
                     {
                         linkXPath = Module1.SERT("", 636120376);
                     }
 
                     string pagerXPath = App.ProsesCode(ToolId, Module1.SERT("", 2074248680));
-                    if (Extensions.IsNullOrEmpty(pagerXPath))
+                    if (string.IsNullOrEmpty(pagerXPath))
                     {
                         pagerXPath = Module1.SERT("", 206198262);
                     }
 
                     string currentPageXPath = App.ProsesCode(ToolId, Module1.SERT("", 1398180297));
-                    if (Extensions.IsNullOrEmpty(currentPageXPath))
+                    if (string.IsNullOrEmpty(currentPageXPath))
                     {
                         currentPageXPath = Module1.SERT("ﰼﰽﱾﱻﱉﱒﱱﱾﱳﱡﱡﰯﰵﱳﱱﱦﱻﱤﱷﰵﱏ", 100400146);
                     }
@@ -77,12 +77,12 @@ namespace Obsalin
                         step = 7;
                         if (!string.IsNullOrEmpty(item.Url))
                         {
-                            if (Extensions.IsNullOrEmpty(item.Name))
+                            if (string.IsNullOrEmpty(item.Name))
                             {
                                 item.Name = item.Url;
                             }
 
-                            string extId = CollectionsEx.Last(Extensions.Split(item.Url, Module1.SERT("檎", 855599777), StringSplitOptions.None));
+                            string extId = item.Url.Split(Module1.SERT("檎", 855599777), StringSplitOptions.None).Last();
                             step = 8;
                             if (Session.Targets.Where(t => t.ExtId == extId).Count() == 0)
                             {
@@ -117,14 +117,14 @@ namespace Obsalin
                     }
 
                     step = 12;
-                    HtmlElement[] currentPage = await CollectionsEx.Last(pagers).XPathAsync(currentPageXPath);
+                    HtmlElement[] currentPage = await pagers.Last().XPathAsync(currentPageXPath);
                     if (currentPage.Length == 0)
                     {
                         return;
                     }
 
                     step = 13;
-                    string pageText = await CollectionsEx.Last(currentPage).EvaluateFunctionAsync<string>(Module1.SERT("", 57782871), new object[] { currentPage[0] });
+                    string pageText = await currentPage.Last().EvaluateFunctionAsync<string>(Module1.SERT("", 57782871), new object[] { currentPage[0] });
 
                     step = 14;
                     int nextPage = int.Parse(pageText) + 1;
@@ -135,7 +135,7 @@ namespace Obsalin
                     }
 
                     string nextPageXPath = App.ProsesCode(ToolId, Module1.SERT("͂͠ͱ͉ͬͶͱ͚͕ͤͬͫ͋͢͢͠ͽͱ", 1736835845));
-                    if (Extensions.IsNullOrEmpty(nextPageXPath))
+                    if (string.IsNullOrEmpty(nextPageXPath))
                     {
                         nextPageXPath = Module1.SERT("", 1685166344);
                         nextPageXPath = nextPageXPath.Replace(Module1.SERT("", 1083166710), pageText);
@@ -146,7 +146,7 @@ namespace Obsalin
                     }
 
                     step = 15;
-                    HtmlElement[] nextLinks = await CollectionsEx.Last(pagers).XPathAsync(nextPageXPath);
+                    HtmlElement[] nextLinks = await pagers.Last().XPathAsync(nextPageXPath);
                     if (nextLinks.Length == 0)
                     {
                         AddLog(BaseConfig<CT>.Current.LimitResults, Module1.SERT("ⷖⷱⷹⷰ", 1551773087), true);
