@@ -32,7 +32,10 @@ namespace Obsalin.Shared
         {
             foreach (string url in urls.Select(u => u.Trim()).Where(u => u != ""))
                 browser.CoreWebView2.AddWebResourceRequestedFilter("*" + url + "*", context);
-            browser.CoreWebView2.WebResourceRequested += (sender, e) => e.Cancel = true;
+            browser.CoreWebView2.WebResourceRequested -= Block;
+            browser.CoreWebView2.WebResourceRequested += Block;
         }
+
+        private static void Block(object sender, CoreWebView2WebResourceRequestedEventArgs e) => e.Cancel = true;
     }
 }
